@@ -40,6 +40,7 @@ public class InvaderSetup : MonoBehaviour
         // Dead = 5 stops all invaders, since phase 6 is 5 or more, and zeroes their speed.
         if (PlayerPrefs.GetInt("Dead") == 5) {
             ended.Play();
+            PlayerPrefs.SetInt("Dead", 6);
 
             PlayerPrefs.SetInt("InvaderDown", 6);
             PlayerPrefs.SetFloat("InvaderSpeed", 0);
