@@ -16,6 +16,7 @@ public static class Program
         Stopwatch clock = Stopwatch.StartNew();
         double last = 0;
         string health = "";
+        HealthBarScript shownBar = null;
         bool restartShown = false;
         while (true)
         {
@@ -28,13 +29,14 @@ public static class Program
                 if (pressed == System.ConsoleKey.Spacebar) { key = KeyCode.Space; }
                 else { System.Enum.TryParse(pressed.ToString(), out key); }
             }
-            HealthBarScript shownBar = Scenes.PlayerHealth;
             Engine.Frame((float)(now - last), key);
             last = now;
-            if (Scenes.PlayerHealth == null) { health = ""; continue; }
+            if (Scenes.PlayerHealth == null) { continue; }
+            // Printed when either figure changes, and at each load of a fight.
             string line = "health player " + Scenes.PlayerHealth.health + " enemy " + Scenes.EnemyHealth.health;
             if (line != health || Scenes.PlayerHealth != shownBar) { System.Console.WriteLine(line); }
             health = line;
+            shownBar = Scenes.PlayerHealth;
             bool restart = GameObject.FindGameObjectsWithTag("Restart").Length > 0;
             if (restart && !restartShown) { System.Console.WriteLine("restart sign: press R"); }
             restartShown = restart;
