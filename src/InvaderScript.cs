@@ -17,22 +17,22 @@ public class InvaderScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float initspeed =PlayerPrefs.GetFloat("InvaderSpeed");
+        float speed =PlayerPrefs.GetFloat("InvaderSpeed");
         // InvaderDown phases are 0 for moving sideways, 2 for an edge hit, 1 for moving down, 3
         // for having stepped down, and 5 or more for stopped.
-        float sideways = PlayerPrefs.GetInt("InvaderDown");
-        if (sideways >= 5) {return; }
+        float phase = PlayerPrefs.GetInt("InvaderDown");
+        if (phase >= 5) {return; }
             Vector3 pos = transform.position;
-        if (sideways == 0 || sideways == 2)
+        if (phase == 0 || phase == 2)
         {
-            pos.x += initspeed*Time.deltaTime;
+            pos.x += speed*Time.deltaTime;
             // Any one invader reaching x = ±7 in its direction of travel turns the whole
             // formation.
-            if (initspeed < 0 && pos.x < -7) { PlayerPrefs.SetInt("InvaderDown", 2); }
-            if (initspeed > 0 && pos.x > 7) { PlayerPrefs.SetInt("InvaderDown", 2); }
+            if (speed < 0 && pos.x < -7) { PlayerPrefs.SetInt("InvaderDown", 2); }
+            if (speed > 0 && pos.x > 7) { PlayerPrefs.SetInt("InvaderDown", 2); }
             wassideways = true;
         }
-        else if (sideways == 1 || sideways == 3)
+        else if (phase == 1 || phase == 3)
         {
             // Keeps the y value from before the descent, so each drop is exactly 0.75 units.
             if (wassideways) { oldy = pos.y; }
@@ -59,7 +59,7 @@ public class InvaderScript : MonoBehaviour
         }
         // The animation speeds up with the march speed. At 0.8 units per second the pose flips
         // about every 0.6 seconds.
-        timer += Mathf.Abs(initspeed) * Time.deltaTime;
+        timer += Mathf.Abs(speed) * Time.deltaTime;
         if (timer > 0.5f)
         {
             invpose = 1 - invpose;

@@ -104,8 +104,8 @@ public class ScripterScript : MonoBehaviour {
 					// The 500 gobbets are spread over x in [-4, 4] and y in [-3, 3] at z -0.2.
 					// That is in front of z 0, but at a larger z than the bubbles at -2.
 					for (int n = 0; n<500; n++) {
-						Vector3 gobletpos = new Vector3(Random.Range(-4f, 4f), Random.Range(-3f, 3f), -0.2f);
-						Instantiate(gobbet, gobletpos, Quaternion.identity);
+						Vector3 gobbetpos = new Vector3(Random.Range(-4f, 4f), Random.Range(-3f, 3f), -0.2f);
+						Instantiate(gobbet, gobbetpos, Quaternion.identity);
 					}
 					segment++;
 					// The 0.1 s pause lets the gore appear just before the reply bubble.
