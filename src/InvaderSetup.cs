@@ -34,8 +34,7 @@ public class InvaderSetup : MonoBehaviour
         if (PlayerPrefs.GetInt("InvaderDown") == 3) {
             // Phase 3 reverses the march direction and returns to sideways movement.
             PlayerPrefs.SetInt("InvaderDown", 0);
-            float f = PlayerPrefs.GetFloat("InvaderSpeed");
-            PlayerPrefs.SetFloat("InvaderSpeed", -f);
+            PlayerPrefs.SetFloat("InvaderSpeed", -PlayerPrefs.GetFloat("InvaderSpeed"));
         }
         // Dead = 5 stops all invaders, since phase 6 is 5 or more, and zeroes their speed.
         if (PlayerPrefs.GetInt("Dead") == 5) {
